@@ -19,6 +19,7 @@ namespace AudioProcessDetector
 
         private Setting _setting = new Setting();
         private bool _startHidden = true;
+        private DataGridViewRow? _rightClickedRow;
 
         private MMDeviceEnumerator? _deviceEnumerator;
 
@@ -58,12 +59,15 @@ namespace AudioProcessDetector
             // Initialize the context menu for the DataGridView
             var dataGridViewContextMenu = new ContextMenuStrip();
             var addToWhiteListMenuItem = new ToolStripMenuItem("Add to Whitelist");
+            addToWhiteListMenuItem.Click += addToWhiteListMenuItem_Click;
             dataGridViewContextMenu.Items.Add(addToWhiteListMenuItem);
 
             var removeFromWhiteListMenuItem = new ToolStripMenuItem("Remove from Whitelist");
+            removeFromWhiteListMenuItem.Click += removeFromWhiteListMenuItem_Click;
             dataGridViewContextMenu.Items.Add(removeFromWhiteListMenuItem);
 
             dataGridView1.ContextMenuStrip = dataGridViewContextMenu;
+            dataGridView1.CellMouseDown += dataGridView1_CellMouseDown;
 
             // Initialize other components
             contextMenuStrip1.Items[0].Enabled = true;
@@ -304,6 +308,51 @@ namespace AudioProcessDetector
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
+
+        private void SaveSettings()
+        {
+            Properties.Settings.Default.WhiteList = JsonSerializer.Serialize(_setting.WhiteList);
+            Properties.Settings.Default.NotificationForm = JsonSerializer.Serialize(_setting.NotificationFormSetting);
+            Properties.Settings.Default.Save();
+        }
+
+        private void dataGridView1_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            // Each refresh clears the selection, so the row under the right-click is kept for the
+            // grid's context menu.
+            if (e.Button == MouseButtons.Right)
+            {
+                _rightClickedRow = e.RowIndex >= 0 ? dataGridView1.Rows[e.RowIndex] : null;
+            }
+        }
+
+        private void addToWhiteListMenuItem_Click(object sender, EventArgs e)
+        {
+            string? appName = _rightClickedRow?.Cells["AppName"].Value?.ToString();
+            if (appName == null) return;
+
+            var app = _setting.WhiteList.FirstOrDefault(a => a.Name == appName);
+            if (app == null)
+            {
+                app = new App { Name = appName, Path = _rightClickedRow!.Cells["AppPath"].Value?.ToString() ?? "" };
+                _setting.WhiteList.Add(app);
+            }
+            app.IsEnabled = true;
+
+            SaveSettings();
+            RefreshAudioProcesses();
+        }
+
+        private void removeFromWhiteListMenuItem_Click(object sender, EventArgs e)
+        {
+            string? appName = _rightClickedRow?.Cells["AppName"].Value?.ToString();
+            if (appName == null) return;
+
+            _setting.WhiteList.RemoveAll(a => a.Name == appName);
+
+            SaveSettings();
+            RefreshAudioProcesses();
+        }
       
      
         private void settingButton_Click(object sender, EventArgs e)
@@ -333,6 +382,7 @@ namespace AudioProcessDetector
                     WhiteList = settingForm.Setting.WhiteList,
                     NotificationFormSetting = settingForm.Setting.NotificationFormSetting
                 };
+                SaveSettings();
 
                 // Refreshes now so the new whitelist applies without waiting for the next tick.
                 RefreshAudioProcesses();
