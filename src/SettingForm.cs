@@ -2,7 +2,7 @@ namespace AudioProcessDetector
 {
     public partial class SettingForm : Form
     {
-        public Setting Setting { get; private set; }
+        public Setting Setting { get; }
 
         public SettingForm(Setting setting)
         {
