@@ -1,7 +1,6 @@
 using System.Configuration;
 using System.Diagnostics;
 using System.Reflection;
-using AudioProcessDetector;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
