@@ -114,6 +114,7 @@ namespace AudioProcessDetector
         private void RefreshAudioProcesses()
         {
             var audioApps = new List<App>();
+            bool refreshFailed = false;
 
             // Update status to indicate refresh in progress
             statusLabel.Text = "Refreshing audio processes...";
@@ -121,8 +122,8 @@ namespace AudioProcessDetector
 
             try
             {
-                var sessions = _deviceEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia)
-                    .AudioSessionManager.Sessions;
+                using var device = _deviceEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
+                var sessions = device.AudioSessionManager.Sessions;
 
                 for (int i = 0; i < sessions.Count; i++)
                 {
@@ -136,7 +137,7 @@ namespace AudioProcessDetector
                     {
                         // Throws if the process has exited since its session was listed; the catch
                         // below then skips only that session.
-                        var process = Process.GetProcessById((int)processId);
+                        using var process = Process.GetProcessById((int)processId);
                         var processName = process.ProcessName;
                         var volume = session.SimpleAudioVolume.Volume; // (0-1)
 
@@ -155,6 +156,17 @@ namespace AudioProcessDetector
                         }
 
 
+                        // A protected process's main module can't be read; it is listed as "Access denied".
+                        string? path;
+                        try
+                        {
+                            path = process.MainModule?.FileName;
+                        }
+                        catch (System.ComponentModel.Win32Exception)
+                        {
+                            path = null;
+                        }
+
                         // Then add the app to our list
                         audioApps.Add(new App
                         {
@@ -163,7 +175,7 @@ namespace AudioProcessDetector
                             Status = session.State == NAudio.CoreAudioApi.Interfaces.AudioSessionState.AudioSessionStateActive
                                    && !session.SimpleAudioVolume.Mute
                                    && session.AudioMeterInformation.MasterPeakValue > 0.0001f,
-                            Path = process?.MainModule?.FileName ?? "Access denied"
+                            Path = path ?? "Access denied"
                         });
 
 
@@ -177,7 +189,8 @@ namespace AudioProcessDetector
             catch (Exception ex)
             {
                 // Any failure here, including an enumerator that never initialized, leaves the
-                // list empty, so the grid below is cleared of all rows.
+                // list empty, so the grid below is cleared of all rows; the error stays shown.
+                refreshFailed = true;
                 statusLabel.Text = $"Error: {ex.Message}";
                 statusLabel.ForeColor = Color.Red;
             }
@@ -232,7 +245,7 @@ namespace AudioProcessDetector
                 statusLabel.ForeColor = Color.Green;
                 statusLabel.Text = "Audio activity detected! Showing active processes.";
             }
-            else
+            else if (!refreshFailed)
             {
                 statusLabel.ForeColor = Color.Black;
                 statusLabel.Text = "No active audio detected. Showing all audio sessions.";
@@ -359,7 +372,8 @@ namespace AudioProcessDetector
         {
             Setting tempSetting = new Setting
             {
-                WhiteList = _setting.WhiteList,
+                // A copy, so the programs added below stay out of the whitelist when the dialog is cancelled.
+                WhiteList = new List<App>(_setting.WhiteList),
                 NotificationFormSetting = _setting.NotificationFormSetting
             };
 

@@ -227,7 +227,10 @@ public partial class NotificationForm : Form
                 // Switch to compact mode when dragging starts
                 if (!isCompactMode)
                 {
+                    Size before = new Size(this.Location);
                     SwitchToCompactMode();
+                    // The drag goes on from the centred compact location.
+                    formStartPosition = Point.Add(formStartPosition, new Size(this.Location) - before);
                 }
             }
             this.Location = Point.Add(formStartPosition, new Size(dragDifference));
@@ -319,6 +322,8 @@ public partial class NotificationForm : Form
             if (indicators.Length > 0)
             {
                 Controls.Remove(indicators[0]);
+                indicators[0].Font.Dispose();
+                indicators[0].Dispose();
             }
 
             // Force repaint

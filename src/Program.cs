@@ -43,6 +43,8 @@ static class Program
         }
         catch (Exception ex)
         {
+            MessageBox.Show($"Unexpected error: {ex.Message}", "Error",
+                MessageBoxButtons.OK, MessageBoxIcon.Error);
             Application.Exit();
         }
     }

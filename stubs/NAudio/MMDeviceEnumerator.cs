@@ -15,9 +15,12 @@ public class MMDeviceEnumerator
     public MMDevice GetDefaultAudioEndpoint(DataFlow dataFlow, Role role) => new MMDevice();
 }
 
-public class MMDevice
+public class MMDevice : IDisposable
 {
     public AudioSessionManager AudioSessionManager { get; } = new AudioSessionManager();
+
+    // Holds no device to release.
+    public void Dispose() { }
 }
 
 public class AudioSessionManager
