@@ -33,7 +33,7 @@ public partial class NotificationForm : Form
     {
         // Must run before the later steps, because GetDialogPosition and CalculatePositions read
         // Width and Height.
-        Initialize1Component();
+        InitializeFormProperties();
 
         _notificationSetting = notificationSetting;
 
@@ -50,7 +50,7 @@ public partial class NotificationForm : Form
         compactSize = new Size((int)(originalSize.Width * 0.5), (int)(originalSize.Height * 0.5));
     }
 
-    private void Initialize1Component()
+    private void InitializeFormProperties()
     {
         this.SuspendLayout();
 
