@@ -141,7 +141,7 @@ namespace AudioProcessDetector
                         var processName = process.ProcessName;
                         var volume = session.SimpleAudioVolume.Volume; // (0-1)
 
-                        if (_audioApps.Any(auidoApp => auidoApp.Name == processName))
+                        if (_audioApps.Any(audioApp => audioApp.Name == processName))
                         {
                             var app = _audioApps.FirstOrDefault(app => app.Name == processName);
                             if (app != null)
