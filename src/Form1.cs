@@ -139,7 +139,6 @@ namespace AudioProcessDetector
                         // below then skips only that session.
                         using var process = Process.GetProcessById((int)processId);
                         var processName = process.ProcessName;
-                        var volume = session.SimpleAudioVolume.Volume; // (0-1)
 
                         if (_audioApps.Any(audioApp => audioApp.Name == processName))
                         {
@@ -180,7 +179,7 @@ namespace AudioProcessDetector
 
 
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         continue;
                     }
@@ -200,7 +199,7 @@ namespace AudioProcessDetector
             // The snapshot is replaced each refresh; the active list holds only enabled
             // whitelisted programs that are audible.
             _audioApps = new List<App>(audioApps);
-            _activeApps = _audioApps.Where(a => a.IsEnabled && a.Status == true ).ToList();
+            _activeApps = _audioApps.Where(a => a.IsEnabled && a.Status).ToList();
            
             // remove app from list if it's not in the list(when the app is closed)
             foreach (DataGridViewRow row in dataGridView1.Rows.Cast<DataGridViewRow>().ToList())
@@ -263,7 +262,7 @@ namespace AudioProcessDetector
 
             // Create the message to display
             string message = "The following processes are playing audio:\n\n";
-            message += string.Join("\n", processesString);
+            message += processesString;
 
             // Only one notice exists at a time: a new one is made when none is open, otherwise the
             // open one gets the new text.

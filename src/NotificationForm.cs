@@ -498,7 +498,7 @@ public partial class NotificationForm : Form
         {
             case AnimationTypes.Fade:
                 // Simple fade effect
-                Opacity = isAnimatingIn ? progress * 0.95 : progress * 0.95;
+                Opacity = progress * 0.95;
                 break;
 
             default:
