@@ -70,7 +70,7 @@ namespace AudioProcessDetector
             dataGridView1.CellMouseDown += dataGridView1_CellMouseDown;
 
             // Initialize other components
-            contextMenuStrip1.Items[0].Enabled = true;
+            showDialogToolStripMenuItem.Enabled = true;
 
             // Show info balloon when the app starts
             audioMonitor.ShowBalloonTip(5, "Galtatix", "Audio Monitor is running", ToolTipIcon.Info);
@@ -410,8 +410,8 @@ namespace AudioProcessDetector
         private void hideButton_Click(object sender, EventArgs e)
         {
             this.Hide();
-            // Item 0 is Show Dialog; it is enabled only while the form is hidden.
-            contextMenuStrip1.Items[0].Enabled = true;
+            // Show Dialog is enabled only while the form is hidden.
+            showDialogToolStripMenuItem.Enabled = true;
         }
 
         private void showDialogToolStripMenuItem_Click(object sender, EventArgs e)
@@ -422,7 +422,7 @@ namespace AudioProcessDetector
             {
                 return;
             }
-            contextMenuStrip1.Items[0].Enabled = false;
+            showDialogToolStripMenuItem.Enabled = false;
             this.Show();
         }
 
